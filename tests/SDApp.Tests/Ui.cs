@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SDApp.Tests
+{
+    /// <summary>
+    /// One STA thread with a message loop, as the program's Main has, on which the forms live;
+    /// a test acts on them from its own thread and waits for the dialogs they open.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly Control marshal = Start();
+
+        private static Exception uiError;
+
+        private static Control Start()
+        {
+            Control control = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                Application.ThreadException += (sender, e) => uiError = e.Exception;
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return control;
+        }
+
+        public static T Get<T>(Func<T> func)
+        {
+            return (T)marshal.Invoke(func);
+        }
+
+        public static void Do(Action action)
+        {
+            marshal.Invoke(action);
+        }
+
+        /// <summary>Starts an action that opens a modal dialog, without waiting for it.</summary>
+        public static void Post(Action action)
+        {
+            marshal.BeginInvoke(action);
+        }
+
+        /// <summary>The open, shown form whose type is named so, once there is one.</summary>
+        public static Form WaitFor(string typeName)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Form form = Get(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible));
+                if (form != null)
+                {
+                    return form;
+                }
+                if (uiError != null)
+                {
+                    throw new InvalidOperationException(typeName + " failed", uiError);
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException(typeName + " never opened");
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Clicks the named button of a form, as a user does.</summary>
+        public static void Click(Form form, string name)
+        {
+            Do(() => Find<Button>(form, name).PerformClick());
+        }
+
+        /// <summary>Clicks a button that ends a modal dialog, and waits until the code that opened it goes on.</summary>
+        public static void CloseWith(Form dialog, string name)
+        {
+            Post(() => Find<Button>(dialog, name).PerformClick());
+            while (Get(() => dialog.Visible))
+            {
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>Clicks a button that opens a modal dialog, and returns the dialog.</summary>
+        public static Form ClickToOpen(Form form, string name, string dialogType)
+        {
+            Post(() => Find<Button>(form, name).PerformClick());
+            return WaitFor(dialogType);
+        }
+
+        /// <summary>Answers the open message box on its own thread, and returns nothing until it is gone.</summary>
+        public static void CloseMessageBox()
+        {
+            Form box = WaitFor("MessageBoxForm");
+            box.Invoke(new Action(box.Close));
+        }
+
+        /// <summary>Types the path into the open save-file dialog and saves.</summary>
+        public static void SaveAs(string path)
+        {
+            Form dialog = WaitFor("DialogForm");
+            Do(() =>
+            {
+                All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+    }
+}

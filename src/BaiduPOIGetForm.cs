@@ -143,9 +143,9 @@ namespace SDApp.UI.TOOL
             string keyWord = typeKeyword;
             string poiTypeCode = param02_poiTypeCode.EditValue.ToString();
 
-            // The counts use the absolute value of the rounded-up ratio. With the default fields,
-            // (118.86 - 118.74) / 0.01 gives about 12 columns. Floating error in the difference
-            // can push Ceiling one cell higher.
+            // The counts round up the absolute ratio after rounding it to six decimals, so the
+            // floating error in the difference neither adds nor drops a cell: with the default
+            // fields, 12 columns and 8 rows. A partial strip still gets its own cell.
             int row = GetGridRowCount(oy - rightY, len);
             int col = GetGridColCount(rightX - ox, len);
             int currentrowExc = 1;
@@ -261,7 +261,7 @@ namespace SDApp.UI.TOOL
         private int GetGridColCount(double x, double len)
         {
             int col;
-            col = (int)Math.Ceiling(x / len);
+            col = (int)Math.Ceiling(Math.Round(Math.Abs(x) / len, 6));
             return Math.Abs(col);
         }
 
@@ -274,7 +274,7 @@ namespace SDApp.UI.TOOL
         private int GetGridRowCount(double y, double len)
         {
             int row;
-            row = (int)Math.Ceiling(y / len);
+            row = (int)Math.Ceiling(Math.Round(Math.Abs(y) / len, 6));
             return Math.Abs(row);
         }
 

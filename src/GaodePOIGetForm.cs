@@ -180,12 +180,12 @@ namespace SDApp.UI.TOOL
         }
         private int GetGridColCount(double x, double len)
         {
-            int col = (int)Math.Ceiling(x / len);
+            int col = (int)Math.Ceiling(Math.Round(x / len, 6));
             return col;
         }
         private int GetGridRowCount(double y, double len)
         {
-            int row = (int)Math.Ceiling(y / len);
+            int row = (int)Math.Ceiling(Math.Round(y / len, 6));
             return row;
         }
         // 获取当前网格的左下角与右上角坐标，即polygon参数

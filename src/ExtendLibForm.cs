@@ -251,6 +251,7 @@ namespace SDApp.UI.TOOL
 		{
 			// The + 1 skips the header row.
 			this.worksheet.Rows.Remove(this.selRowIndex + 1);
+			this.workbook.SaveDocument(Application.StartupPath + "\\data\\poi_extent.xlsx");
 			this.initialGrid();
 		}
 

@@ -205,6 +205,8 @@ namespace DevExpress.XtraSpreadsheet
             {
                 Range used = worksheet.GetUsedRange();
                 DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, ColumnCount = used.ColumnCount };
+                // Numbers show to 15 significant digits, as a spreadsheet shows them.
+                grid.DefaultCellStyle.Format = "G15";
                 for (int c = 0; c < used.ColumnCount; c++)
                 {
                     grid.Columns[c].HeaderText = ColumnName(c);

@@ -114,10 +114,10 @@ namespace DevExpress.XtraEditors
 
         public event ButtonPressedEventHandler ButtonClick;
 
-        internal void AddButton(EditorButton editorButton)
+        internal void AddButton()
         {
             Button button = new Button { Text = "...", Dock = DockStyle.Right, Width = 22, Font = new Font(FontFamily.GenericSansSerif, 6f) };
-            button.Click += (sender, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs(editorButton));
+            button.Click += (sender, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs());
             Controls.Add(button);
         }
     }
@@ -203,9 +203,9 @@ namespace DevExpress.XtraEditors
 
         public void AddRange(EditorButton[] buttons)
         {
-            foreach (EditorButton button in buttons)
+            for (int i = 0; i < buttons.Length; i++)
             {
-                owner.AddButton(button);
+                owner.AddButton();
             }
         }
     }
@@ -219,12 +219,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button)
-        {
-            Button = button;
-        }
-
-        public EditorButton Button { get; }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -289,7 +283,6 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
-        True,
         False
     }
 }

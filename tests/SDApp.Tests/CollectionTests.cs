@@ -42,26 +42,13 @@ namespace SDApp.Tests
             Ui.SaveAs(path);
             Ui.Click(tool, "btn_ok");
             Ui.CloseMessageBox();
-            // The worker saves the workbook once its closing message is answered.
-            while (TryRead(path) < 2)
-            {
-                Thread.Sleep(100);
-            }
-            Ui.Click(tool, "simpleButton1");
+            // The worker saves the workbook once its closing message is answered. The file is read
+            // only after that: under Mono a save fails while the file is open for reading.
+            Thread worker = (Thread)tool.GetType().GetField("thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
+            Assert.True(worker.Join(TimeSpan.FromSeconds(60)));
+            Ui.CloseWith(tool, "simpleButton1");
             Assert.Equal(new[] { "Sheet1", "GridPoints_Sheet" }, Ui.Get(() => Ui.Find<SpreadsheetControl>(Main, "spreadsheetControl1").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray()));
             return path;
-        }
-
-        private static int TryRead(string path)
-        {
-            try
-            {
-                return ReadSheet(path, 0).GetUsedRange().RowCount;
-            }
-            catch (Exception)
-            {
-                return 0;
-            }
         }
 
         private static object[] Row(Worksheet sheet, int row)
@@ -130,7 +117,7 @@ namespace SDApp.Tests
             SetText(baidu, "param02_poiTypeCode", "美食");
             Ui.Click(baidu, "btn_ok");
             Assert.True(Ui.Get(() => Ui.Find<Button>(baidu, "btn_ok").Enabled));
-            Ui.Do(baidu.Close);
+            Ui.Close(baidu);
 
             Form gaode = Ui.ClickToOpen(Main, "btn_gaodePOI", "GaodePOIGetForm");
             SetText(gaode, "param01_excelPath", "/tmp/x.xlsx");

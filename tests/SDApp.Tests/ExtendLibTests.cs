@@ -59,7 +59,7 @@ namespace SDApp.Tests
             Ui.Click(library, "btn_delete");
             Assert.Equal(2, FileRows());
             Assert.Equal("南京主城区", FileRow(1)[1]);
-            Ui.Do(library.Close);
+            Ui.Close(library);
 
             library = Ui.ClickToOpen(Main, "btn_extentLib", "ExtendLibForm");
             Assert.Equal(1, Ui.Get(() => Ui.Find<GridControl>(library, "gridControl1").Rows.Count));
@@ -72,7 +72,7 @@ namespace SDApp.Tests
             Focus(library, 0);
             Ui.Click(library, "btn_default");
             Assert.Equal("20261214800", GetText(library, "currentCode"));
-            Ui.Do(library.Close);
+            Ui.Close(library);
 
             Form tool = Ui.ClickToOpen(Main, "btn_gaodePOI", "GaodePOIGetForm");
             Ui.Click(tool, "btn_defaultExtent");

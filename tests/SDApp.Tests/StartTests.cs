@@ -15,7 +15,7 @@ namespace SDApp.Tests
             foreach (var (button, tool) in new[] { ("btn_baiduPOI", "BaiduPOIGetForm"), ("btn_gaodePOI", "GaodePOIGetForm"), ("btn_extentLib", "ExtendLibForm") })
             {
                 Form form = Ui.ClickToOpen(Main, button, tool);
-                Ui.Do(form.Close);
+                Ui.Close(form);
             }
         }
 

@@ -89,8 +89,29 @@ namespace SDApp.Tests
         public static void CloseWith(Form dialog, string name)
         {
             Post(() => Find<Button>(dialog, name).PerformClick());
-            while (Get(() => dialog.Visible))
+            HandedBack(dialog);
+        }
+
+        /// <summary>Closes a modal dialog, and waits until the code that opened it goes on.</summary>
+        public static void Close(Form dialog)
+        {
+            Do(dialog.Close);
+            HandedBack(dialog);
+        }
+
+        /// <summary>
+        /// Waits until a closing modal dialog's ShowDialog has returned: till then the code that opened
+        /// it has not gone on, and under Mono a click on the form that opened it can be lost.
+        /// </summary>
+        private static void HandedBack(Form dialog)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (Get(() => dialog.Modal))
             {
+                if (watch.Elapsed > TimeSpan.FromSeconds(60))
+                {
+                    throw new TimeoutException(dialog.GetType().Name + " never handed back");
+                }
                 Thread.Sleep(50);
             }
         }
@@ -107,9 +128,10 @@ namespace SDApp.Tests
         {
             Form box = WaitFor("MessageBoxForm");
             box.Invoke(new Action(box.Close));
+            HandedBack(box);
         }
 
-        /// <summary>Types the path into the open save-file dialog and saves.</summary>
+        /// <summary>Types the path into the open save-file dialog, saves, and waits until the code that opened it goes on.</summary>
         public static void SaveAs(string path)
         {
             Form dialog = WaitFor("DialogForm");
@@ -118,6 +140,7 @@ namespace SDApp.Tests
                 All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 ((Button)dialog.AcceptButton).PerformClick();
             });
+            HandedBack(dialog);
         }
 
         private static IEnumerable<Control> All(Control parent)

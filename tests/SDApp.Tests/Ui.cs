@@ -57,21 +57,27 @@ namespace SDApp.Tests
         /// <summary>The open, shown form whose type is named so, once there is one.</summary>
         public static Form WaitFor(string typeName)
         {
+            Form form = null;
+            Until(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible)) != null, typeName, "never opened");
+            return form;
+        }
+
+        /// <summary>Checks the condition on the UI thread until it holds, for up to a minute.</summary>
+        private static void Until(Func<bool> condition, string formName, string never)
+        {
             Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60))
+            while (!Get(condition))
             {
-                Form form = Get(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible));
-                if (form != null)
-                {
-                    return form;
-                }
                 if (uiError != null)
                 {
-                    throw new InvalidOperationException(typeName + " failed", uiError);
+                    throw new InvalidOperationException(formName + " failed", uiError);
+                }
+                if (watch.Elapsed > TimeSpan.FromSeconds(60))
+                {
+                    throw new TimeoutException(formName + " " + never);
                 }
                 Thread.Sleep(100);
             }
-            throw new TimeoutException(typeName + " never opened");
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
@@ -105,15 +111,7 @@ namespace SDApp.Tests
         /// </summary>
         private static void HandedBack(Form dialog)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (Get(() => dialog.Modal))
-            {
-                if (watch.Elapsed > TimeSpan.FromSeconds(60))
-                {
-                    throw new TimeoutException(dialog.GetType().Name + " never handed back");
-                }
-                Thread.Sleep(50);
-            }
+            Until(() => !dialog.Modal, dialog.GetType().Name, "never handed back");
         }
 
         /// <summary>Clicks a button that opens a modal dialog, and returns the dialog.</summary>

@@ -23,18 +23,34 @@ namespace SDApp.Tests
         private static Control Start()
         {
             Control control = null;
+            Exception startError = null;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
-                Application.ThreadException += (sender, e) => uiError = e.Exception;
-                control = new Control();
-                control.CreateControl();
+                try
+                {
+                    Application.ThreadException += (sender, e) => uiError = e.Exception;
+                    control = new Control();
+                    control.CreateControl();
+                }
+                catch (Exception e)
+                {
+                    startError = e;
+                }
                 ready.Set();
-                Application.Run();
+                if (startError == null)
+                {
+                    Application.Run();
+                }
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            if (startError != null)
+            {
+                // Mono's WinForms opens the X display here; without one every test would wait for ever.
+                throw new InvalidOperationException("The UI thread did not start", startError);
+            }
             return control;
         }
 

@@ -353,6 +353,7 @@ namespace SDApp.UI.TOOL
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "百度地图poi采集工具";
             this.Load += new System.EventHandler(this.BaiduPOIGetForm_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.BaiduPOIGetForm_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.panelControl3)).EndInit();
             this.panelControl3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.progressBarControl1.Properties)).EndInit();

@@ -89,8 +89,8 @@ namespace SDApp.UI.TOOL
             {
                 try
                 {
-                    // The button stays disabled afterwards, so a second run from the same form
-                    // instance cannot start.
+                    // Once a run starts the button stays disabled, so a second run from the same
+                    // form instance cannot start.
                     this.btn_ok.Enabled = false;
                     typeKeyword = param02_poiType.EditValue.ToString();
                     worksheet[0, 0].SetValue("name");
@@ -112,20 +112,39 @@ namespace SDApp.UI.TOOL
                     int rowCount = GetGridRowCount(leftY - rightY, len);
                     int colCount = GetGridColCount(rightX - leftX, len);
                     progressBarControl1.Properties.Maximum = rowCount * colCount;
-                    thread = new Thread(fun1);
+                    thread = new Thread(() =>
+                    {
+                        try
+                        {
+                            fun1();
+                        }
+                        catch (Exception ex) when (ex is XmlException || ex is WebException && !(ex.InnerException is ThreadAbortException))
+                        {
+                            // A request that fails, or a reply that is not XML, ends the run: the rows
+                            // gathered so far are saved and the user is told. Under Mono the abort of
+                            // 取消 arrives as a WebException around a ThreadAbortException: no failure.
+                            workbook.SaveDocument(docPath);
+                            XtraMessageBox.Show("请求失败：" + ex.Message);
+                        }
+                    });
                     thread.Start();
                 }
                 catch(Exception)
-                { }
+                {
+                    // A non-numeric extent, or an output path typed in instead of created with 浏览,
+                    // starts nothing: the user is told and may try again.
+                    this.btn_ok.Enabled = true;
+                    XtraMessageBox.Show("请输入一个合法的参数！");
+                }
             } 
         }
 
         /// <summary>
         /// Runs on a worker thread and walks the rectangle one 0.01-degree cell at a time. Rows
-        /// step upward from leftY and columns step rightward from leftX. Place rows go to the first
-        /// sheet, starting at row 1 under the header. Each cell's corners go to GridPoints_Sheet.
-        /// The workbook is saved only after the last cell, so aborting the thread leaves the file
-        /// as it was created.
+        /// step upward from the lower of the two latitudes and columns step rightward from leftX.
+        /// Place rows go to the first sheet, starting at row 1 under the header. Each cell's corners go to GridPoints_Sheet.
+        /// The workbook is saved only after the last cell (or a failed request), so aborting the
+        /// thread leaves the file as it was created.
         /// </summary>
         public  void fun1()
         {
@@ -153,8 +172,8 @@ namespace SDApp.UI.TOOL
 
             for (int i_row = 1; i_row <= row; i_row++)
             {
-                // Each row's lower edge is offset from oy by a fixed 0.01, not by len.
-                double curoy = oy + (i_row - 1) * 0.01;
+                // Each row's lower edge is offset from the lower latitude by a fixed 0.01, not by len.
+                double curoy = Math.Min(oy, rightY) + (i_row - 1) * 0.01;
                 for (int i_col = 1; i_col <= col; i_col++)
                 {
                     // The first request fetches page 0 only to learn the total. When total is 20
@@ -168,12 +187,13 @@ namespace SDApp.UI.TOOL
                     // Loading from the response stream with XmlResolver set to null keeps the
                     // parser from resolving external references in the reply.
                     myXm.Load(stream);//加载Url
+                    stream.Close();
                     string strResult = myXm.InnerXml.Trim();
                     DataSet set1 = ConvertXMLToDataSet(strResult);
                     // A usable reply yields four tables. Table 0 holds the total, table 2 holds
                     // the per-place fields and table 3 holds the coordinates by row index. Any
-                    // other shape skips the cell, but progress still advances.
-                    if (set1.Tables.Count == 4)
+                    // other shape, or none, skips the cell, but progress still advances.
+                    if (set1 != null && set1.Tables.Count == 4)
                     {
                         DataTable dt = set1.Tables[0];
                         DataTable dt2 = set1.Tables[2];
@@ -191,9 +211,10 @@ namespace SDApp.UI.TOOL
                                 myXm = new XmlDocument();
                                 myXm.XmlResolver = null;
                                 myXm.Load(stream);//加载Url
+                                stream.Close();
                                 strResult = myXm.InnerXml.Trim();
                                 set1 = ConvertXMLToDataSet(strResult);
-                                if (set1.Tables.Count == 4)
+                                if (set1 != null && set1.Tables.Count == 4)
                                 {
                                     dt2 = set1.Tables[2];
                                     dt3 = set1.Tables[3];
@@ -236,11 +257,12 @@ namespace SDApp.UI.TOOL
                 }
             }
             
-            XtraMessageBox.Show("解析完成！");
-            // Set only after every cell has been processed. An aborted run leaves it false, and
-            // the close button then reports that nothing ran.
-            taskExecuted = true;
             workbook.SaveDocument(docPath);
+            // Set only after every cell has been processed and saved, so that the close button
+            // never reads a file still being written. An aborted run leaves it false, and the
+            // close button then reports that nothing ran.
+            taskExecuted = true;
+            XtraMessageBox.Show("解析完成！");
         }
 
         private void btn_cancel_Click(object sender, EventArgs e)
@@ -251,6 +273,18 @@ namespace SDApp.UI.TOOL
                 thread.Abort();
             }
             this.Close();
+        }
+
+        /// <summary>
+        /// However the form is closed, a run still going stops as with 取消, so that it never
+        /// reports progress to a closed form.
+        /// </summary>
+        private void BaiduPOIGetForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (thread != null)
+            {
+                thread.Abort();
+            }
         }
         /// <summary>
         /// 获取当前区域图幅的列数

@@ -361,6 +361,7 @@ namespace SDApp.UI.TOOL
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "高德地图POI采集工具";
             this.Load += new System.EventHandler(this.GaodePOIGetForm_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.GaodePOIGetForm_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.panelControl3)).EndInit();
             this.panelControl3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.progressBarControl1.Properties)).EndInit();

@@ -79,8 +79,8 @@ namespace SDApp.UI.TOOL
             {
                 try
                 {
-                    // The button stays disabled so a second click cannot start another worker that
-                    // writes to the same sheets.
+                    // Once a run starts the button stays disabled, so a second click cannot start
+                    // another worker that writes to the same sheets.
                     btn_ok.Enabled = false;
                     typeKeyword = param02_poiType.EditValue.ToString();
                     codeType = param02_poiTypeCode.Text;
@@ -118,12 +118,29 @@ namespace SDApp.UI.TOOL
                     progressBarControl1.Properties.Maximum = rowCount * colCount;
                     // The queries run on a separate thread so the form stays responsive during the
                     // many HTTP requests.
-                    thread = new Thread(fun1);
+                    thread = new Thread(() =>
+                    {
+                        try
+                        {
+                            fun1();
+                        }
+                        catch (Exception ex) when (ex is XmlException || ex is WebException && !(ex.InnerException is ThreadAbortException))
+                        {
+                            // A request that fails, or a reply that is not XML, ends the run: the rows
+                            // gathered so far are saved and the user is told. Under Mono the abort of
+                            // 取消 arrives as a WebException around a ThreadAbortException: no failure.
+                            workbook.SaveDocument(docPath);
+                            XtraMessageBox.Show("请求失败：" + ex.Message);
+                        }
+                    });
                     thread.Start();
                 }
                 catch
                 {
-
+                    // A non-numeric extent, or an output path typed in instead of created with 浏览,
+                    // starts nothing: the user is told and may try again.
+                    btn_ok.Enabled = true;
+                    XtraMessageBox.Show("请输入一个合法的参数！");
                 }
             }
         }
@@ -269,6 +286,15 @@ namespace SDApp.UI.TOOL
             }
             Close();
         }
+        // However the form is closed, a run still going stops as with 取消, so that it never
+        // reports progress to a closed form.
+        private void GaodePOIGetForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (thread != null)
+            {
+                thread.Abort();
+            }
+        }
         private Thread thread;
         private void fun1()
         {
@@ -309,12 +335,13 @@ namespace SDApp.UI.TOOL
                     // resources named in the response.
                     xmldoc.XmlResolver = null;
                     xmldoc.Load(stream);
+                    stream.Close();
                     string xmlString = xmldoc.InnerXml.Trim();
                     DataSet ds = ConvertXMLToDataSet(xmlString);
                     // Only a response that parses into six tables is read. Table 0 carries the
-                    // total "count" and table 5 holds one row per place. Any other shape writes no
-                    // rows for this cell, but the cell still counts toward progress.
-                    if (ds.Tables.Count == 6)
+                    // total "count" and table 5 holds one row per place. Any other shape, or none,
+                    // writes no rows for this cell, but the cell still counts toward progress.
+                    if (ds != null && ds.Tables.Count == 6)
                     {
                         DataTable dt = ds.Tables[0];
                         DataTable dt1 = ds.Tables[5];
@@ -333,9 +360,10 @@ namespace SDApp.UI.TOOL
                                 xmldoc = new XmlDocument();
                                 xmldoc.XmlResolver = null;
                                 xmldoc.Load(stream);
+                                stream.Close();
                                 xmlString = xmldoc.InnerXml.Trim();
                                 ds = ConvertXMLToDataSet(xmlString);
-                                if (ds.Tables.Count == 6)
+                                if (ds != null && ds.Tables.Count == 6)
                                 {
                                     dt1 = ds.Tables[5];
                                     for (int q = 0; q < dt1.Rows.Count; q++)
@@ -398,13 +426,14 @@ namespace SDApp.UI.TOOL
                     RunWithInoke(progressIndex);
                 }
             }
-            XtraMessageBox.Show("解析完成！");
-            // This is set only after every cell has been processed. A run that stops early leaves
-            // it false, and the close button then reports that nothing ran.
-            taskExecuted = true;
-            // Nothing reaches the file until this save, so stopping the worker earlier leaves the
-            // workbook as it was first created.
+            // Nothing reaches the file until this save (or a failed request's), so stopping the
+            // worker earlier leaves the workbook as it was first created.
             workbook.SaveDocument(docPath);
+            // This is set only after every cell has been processed and saved, so that the close
+            // button never loads a file still being written. A run that stops early leaves it
+            // false, and the close button then reports that nothing ran.
+            taskExecuted = true;
+            XtraMessageBox.Show("解析完成！");
         }
         /// <summary>
         /// 将XML转化为DataSet数据集

@@ -6,6 +6,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -34,21 +36,48 @@ namespace SDApp.Tests
             return csv.ToString();
         }
 
-        /// <summary>Chooses the output file with 浏览 and runs 确定 to the end, as a user does.</summary>
-        private string Collect(Form tool)
+        /// <summary>Chooses the output file with 浏览 and presses 确定, as a user does.</summary>
+        private static string Start(Form tool)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             Ui.Post(() => Ui.Find<Button>(tool, "btn_filePathBrowser").PerformClick());
             Ui.SaveAs(path);
             Ui.Click(tool, "btn_ok");
-            Ui.CloseMessageBox();
-            // The worker saves the workbook once its closing message is answered. The file is read
-            // only after that: under Mono a save fails while the file is open for reading.
-            Thread worker = (Thread)tool.GetType().GetField("thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
-            Assert.True(worker.Join(TimeSpan.FromSeconds(60)));
+            return path;
+        }
+
+        /// <summary>Runs a tool until its closing message, which must begin so; returns the file once the worker has ended.</summary>
+        private static string Run(Form tool, string message)
+        {
+            string path = Start(tool);
+            Assert.StartsWith(message, Ui.CloseMessageBox());
+            // Under Mono a save fails while the file is open for reading, so it is read only
+            // after the worker ends.
+            Assert.True(Worker(tool).Join(TimeSpan.FromSeconds(60)));
+            return path;
+        }
+
+        private static Thread Worker(Form tool)
+        {
+            return (Thread)tool.GetType().GetField("thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
+        }
+
+        /// <summary>Runs a tool to the end, closes it with 关闭 and checks that the main window shows the workbook.</summary>
+        private string Collect(Form tool)
+        {
+            string path = Run(tool, "解析完成！");
             Ui.CloseWith(tool, "simpleButton1");
             Assert.Equal(new[] { "Sheet1", "GridPoints_Sheet" }, Ui.Get(() => Ui.Find<SpreadsheetControl>(Main, "spreadsheetControl1").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray()));
             return path;
+        }
+
+        /// <summary>Opens a tool with a keyword and a type code typed in.</summary>
+        private Form OpenTool(string tool)
+        {
+            Form form = Ui.ClickToOpen(Main, tool == "BaiduPOIGetForm" ? "btn_baiduPOI" : "btn_gaodePOI", tool);
+            SetText(form, "param02_poiType", "中餐厅");
+            SetText(form, "param02_poiTypeCode", "050100");
+            return form;
         }
 
         private static object[] Row(Worksheet sheet, int row)
@@ -72,6 +101,9 @@ namespace SDApp.Tests
             using (new MapService(Places()))
             {
                 Form tool = Ui.ClickToOpen(Main, "btn_baiduPOI", "BaiduPOIGetForm");
+                // The extent library's default area, its north-west corner first, as the labels ask.
+                Ui.Do(() => Main.extentCoor.SetCoor(118.74, 32.08, 118.86, 32.00));
+                Ui.Click(tool, "btn_defaultExtent");
                 SetText(tool, "param02_poiType", "中餐厅");
                 SetText(tool, "param02_poiTypeCode", "美食");
                 string path = Collect(tool);
@@ -128,6 +160,66 @@ namespace SDApp.Tests
         }
 
         [Fact]
+        public void ACellWhoseReplyIsNoDataSetIsSkipped()
+        {
+            // DataSet.ReadXml refuses an element with an attribute and a child of one name.
+            using (new FixedReply("200 OK", "<response><status>1</status><poi type=\"x\"><type>x</type></poi></response>", 0))
+            {
+                foreach (string name in new[] { "BaiduPOIGetForm", "GaodePOIGetForm" })
+                {
+                    string path = Collect(OpenTool(name));
+                    Assert.Equal(1, ReadSheet(path, 0).GetUsedRange().RowCount);
+                    AssertGrid(path, name == "BaiduPOIGetForm" ? 32.08 : 32.00);
+                }
+            }
+        }
+
+        [Fact]
+        public void AFailedRequestOrAReplyThatIsNoXmlEndsTheRunAndSavesWhatWasGathered()
+        {
+            foreach (var (name, status, body, header) in new[] { ("BaiduPOIGetForm", "500 Internal Server Error", "", "name"), ("GaodePOIGetForm", "200 OK", "<html>", "id") })
+            {
+                using (new FixedReply(status, body, 0))
+                {
+                    Form tool = OpenTool(name);
+                    string path = Run(tool, "请求失败：");
+                    Assert.Equal(header, ReadSheet(path, 0)[0, 0].Value);
+                    Ui.Post(() => Ui.Find<Button>(tool, "simpleButton1").PerformClick());
+                    Assert.Equal("未执行成功任何任务！", Ui.CloseMessageBox());
+                }
+            }
+        }
+
+        [Fact]
+        public void ClosingAToolDuringARunStopsTheRun()
+        {
+            using (new FixedReply("200 OK", "<response><status>1</status></response>", 200))
+            {
+                foreach (string name in new[] { "BaiduPOIGetForm", "GaodePOIGetForm" })
+                {
+                    Form tool = OpenTool(name);
+                    string path = Start(tool);
+                    Thread.Sleep(1000);
+                    if (name == "BaiduPOIGetForm")
+                    {
+                        // The window's close box.
+                        Ui.Close(tool);
+                    }
+                    else
+                    {
+                        Ui.Post(() => Ui.Find<Button>(tool, "simpleButton1").PerformClick());
+                        Assert.Equal("未执行成功任何任务！", Ui.CloseMessageBox());
+                    }
+                    // The run ends as 取消 ends it, by an abort, and not by an exception on reaching
+                    // the closed form (which ends the program where unhandled exceptions do).
+                    Assert.True(Worker(tool).Join(TimeSpan.FromSeconds(5)));
+                    Assert.NotEqual((ThreadState)0, Worker(tool).ThreadState & (ThreadState.AbortRequested | ThreadState.Aborted));
+                    Assert.Equal(0, ReadSheet(path, 0).GetUsedRange().RowCount);
+                }
+            }
+        }
+
+        [Fact]
         public void GridCountsCoverTheDefaultExtentAndGiveAPartialStripItsCell()
         {
             foreach (Form tool in new Form[] { Ui.Get(() => new BaiduPOIGetForm(null, Main)), Ui.Get(() => new GaodePOIGetForm(null, Main)) })
@@ -137,6 +229,50 @@ namespace SDApp.Tests
                 Assert.Equal(13, Count("GetGridColCount", 118.865 - 118.74));
                 Assert.Equal(8, Count("GetGridRowCount", tool is BaiduPOIGetForm ? 32.00 - 32.08 : 32.08 - 32.00));
             }
+        }
+    }
+
+    /// <summary>
+    /// A map service that gives every request the same reply after a pause, reached as the
+    /// program's HTTP proxy: for replies that the stand-in never gives.
+    /// </summary>
+    internal sealed class FixedReply : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+        public FixedReply(string status, string body, int pause)
+        {
+            listener.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            byte[] content = Encoding.UTF8.GetBytes(body);
+            byte[] reply = Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {content.Length}\r\nConnection: close\r\n\r\n").Concat(content).ToArray();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            StreamReader request = new StreamReader(client.GetStream());
+                            while (!string.IsNullOrEmpty(request.ReadLine()))
+                            {
+                            }
+                            Thread.Sleep(pause);
+                            client.GetStream().Write(reply, 0, reply.Length);
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                    // The listener was stopped.
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 }

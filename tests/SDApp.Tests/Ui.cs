@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -137,12 +138,15 @@ namespace SDApp.Tests
             return WaitFor(dialogType);
         }
 
-        /// <summary>Answers the open message box on its own thread, and returns nothing until it is gone.</summary>
-        public static void CloseMessageBox()
+        /// <summary>Answers the open message box on its own thread, and returns its text once it is gone.</summary>
+        public static string CloseMessageBox()
         {
             Form box = WaitFor("MessageBoxForm");
+            // Mono's message box keeps its text in this field.
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             box.Invoke(new Action(box.Close));
             HandedBack(box);
+            return text;
         }
 
         /// <summary>Types the path into the open save-file dialog, saves, and waits until the code that opened it goes on.</summary>

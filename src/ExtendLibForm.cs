@@ -162,19 +162,34 @@ namespace SDApp.UI.TOOL
 			this.txt_name.EditValue = "";
 			this.txt_lnglat01.EditValue = "";
 			this.txt_lnglat02.EditValue = "";
+			this.txt_note.EditValue = "";
+		}
+
+		/// <summary>
+		/// Each point must be typed as "lng,lat"; a point without its comma is refused with the
+		/// validation's own message.
+		/// </summary>
+		private bool lnglatValid()
+		{
+			if (this.txt_lnglat01.EditValue.ToString().Contains(",") && this.txt_lnglat02.EditValue.ToString().Contains(","))
+			{
+				return true;
+			}
+			XtraMessageBox.Show("请输入合法的参数！");
+			return false;
 		}
 
 		private void btn_add_Click(object sender, EventArgs e)
 		{
-			if (this.dxValidationProvider1.Validate())
+			if (this.dxValidationProvider1.Validate() && this.lnglatValid())
 			{
 				// RowCount is the first row index below the used range, so the new area is
 				// appended there.
 				Range usedRange = this.worksheet.GetUsedRange();
 				int rowCount = usedRange.RowCount;
-				// Code format is year, month, day, hour, minute, second with no zero padding. Two
-				// adds within the same second get the same code.
-				string text = string.Format("{0}{1}{2}{3}{4}{5}", new object[6]
+				// Code format is year, month, day, hour, minute, second, each but the year padded to
+				// two digits. Two adds within the same second get the same code.
+				string text = string.Format("{0}{1:00}{2:00}{3:00}{4:00}{5:00}", new object[6]
 				{
 					DateTime.Now.Year,
 					DateTime.Now.Month,
@@ -184,8 +199,7 @@ namespace SDApp.UI.TOOL
 					DateTime.Now.Second
 				});
 				this.txt_code.EditValue = text;
-				// Each point must be typed as "lng,lat". Validation only checks that the field is
-				// not blank, so input without a comma throws on [1].
+				// Each point is typed as "lng,lat"; lnglatValid has refused one without a comma.
 				string text2 = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
 				string text3 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
 				string text4 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];
@@ -232,7 +246,7 @@ namespace SDApp.UI.TOOL
 
 		private void gridView1_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
-			if (this.isEditing)
+			if (this.isEditing && this.gridView1.GetFocusedDataRow() != null)
 			{
 				DataRow focusedDataRow = this.gridView1.GetFocusedDataRow();
 				// Points are joined back as "lng,lat" to match the format that add and modify
@@ -257,7 +271,7 @@ namespace SDApp.UI.TOOL
 
 		private void btn_modify_Click(object sender, EventArgs e)
 		{
-			if (this.dxValidationProvider1.Validate())
+			if (this.dxValidationProvider1.Validate() && this.lnglatValid())
 			{
 				this.worksheet.GetUsedRange();
 				string text = this.txt_lnglat01.EditValue.ToString().Split(',')[0];

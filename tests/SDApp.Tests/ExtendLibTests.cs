@@ -52,6 +52,16 @@ namespace SDApp.Tests
             Focus(library, 1);
             Assert.Equal("118.70,32.10", GetText(library, "txt_lnglat01"));
             SetText(library, "txt_name", "改名范围");
+            // A point typed without its comma is refused, by add and by modify alike.
+            SetText(library, "txt_lnglat02", "118.80 32.00");
+            foreach (string button in new[] { "btn_add", "btn_modify" })
+            {
+                Ui.Post(() => Ui.Find<Button>(library, button).PerformClick());
+                Assert.Equal("请输入合法的参数！", Ui.CloseMessageBox());
+            }
+            Assert.Equal(3, FileRows());
+            Assert.Equal("测试范围", FileRow(2)[1]);
+            SetText(library, "txt_lnglat02", "118.80,32.00");
             Ui.Click(library, "btn_modify");
             Assert.Equal(new[] { added[0], "改名范围" }, FileRow(2).Take(2));
 

@@ -142,9 +142,9 @@ namespace SDApp.UI.TOOL
         /// <summary>
         /// Runs on a worker thread and walks the rectangle one 0.01-degree cell at a time. Rows
         /// step upward from the lower of the two latitudes and columns step rightward from leftX.
-        /// Place rows go to the first sheet, starting at row 1 under the header. Each cell's corners go to GridPoints_Sheet.
-        /// The workbook is saved only after the last cell (or a failed request), so aborting the
-        /// thread leaves the file as it was created.
+        /// Place rows go to the first sheet, starting at row 1 under the header. Each cell's
+        /// corners go to GridPoints_Sheet. The workbook is saved only after the last cell (or a
+        /// failed request), so aborting the thread leaves the file as it was created.
         /// </summary>
         public  void fun1()
         {

@@ -245,7 +245,10 @@ namespace SDApp.Tests
             listener.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             byte[] content = Encoding.UTF8.GetBytes(body);
-            byte[] reply = Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {content.Length}\r\nConnection: close\r\n\r\n").Concat(content).ToArray();
+            // Each connection serves one request. Mono's WebClient reads Proxy-Connection, not
+            // Connection, from a proxy's reply, and without it sends the next request on the
+            // closed connection.
+            byte[] reply = Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {content.Length}\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n").Concat(content).ToArray();
             new Thread(() =>
             {
                 try

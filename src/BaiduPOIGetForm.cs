@@ -79,8 +79,8 @@ namespace SDApp.UI.TOOL
         }
 
         /// <summary>
-        /// Writes the header rows on the UI thread, then starts fun1. The progress maximum is the
-        /// number of cells, because fun1 advances once per cell.
+        /// Writes the header rows on the UI thread, then starts CollectPOI. The progress maximum is
+        /// the number of cells, because CollectPOI advances once per cell.
         /// </summary>
         private void btn_ok_Click(object sender, EventArgs e)
         {
@@ -116,7 +116,7 @@ namespace SDApp.UI.TOOL
                     {
                         try
                         {
-                            fun1();
+                            CollectPOI();
                         }
                         catch (Exception ex) when (ex is XmlException || ex is WebException && !(ex.InnerException is ThreadAbortException))
                         {
@@ -146,7 +146,7 @@ namespace SDApp.UI.TOOL
         /// corners go to GridPoints_Sheet. The workbook is saved only after the last cell (or a
         /// failed request), so aborting the thread leaves the file as it was created.
         /// </summary>
-        public  void fun1()
+        public  void CollectPOI()
         {
             WebClient client = new WebClient();
             client.Encoding = Encoding.UTF8;
@@ -269,7 +269,8 @@ namespace SDApp.UI.TOOL
         {
            if (thread != null)
             {
-                // Aborting stops fun1 wherever it is. The rows gathered so far are not saved.
+                // Aborting stops CollectPOI wherever it is. The rows gathered so far are not
+                // saved.
                 thread.Abort();
             }
             this.Close();

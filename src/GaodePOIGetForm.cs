@@ -113,8 +113,9 @@ namespace SDApp.UI.TOOL
                     // gets its own cell.
                     int rowCount = this.GetGridRowCount(leftY - rightY, D);
                     int colCount = this.GetGridColCount(rightX - leftX, D);
-                    // One progress step is made per grid cell. fun1 recomputes the same counts
-                    // from the same inputs, so the maximum matches the number of steps it reports.
+                    // One progress step is made per grid cell. CollectPOI recomputes the same
+                    // counts from the same inputs, so the maximum matches the number of steps it
+                    // reports.
                     progressBarControl1.Properties.Maximum = rowCount * colCount;
                     // The queries run on a separate thread so the form stays responsive during the
                     // many HTTP requests.
@@ -122,7 +123,7 @@ namespace SDApp.UI.TOOL
                     {
                         try
                         {
-                            fun1();
+                            CollectPOI();
                         }
                         catch (Exception ex) when (ex is XmlException || ex is WebException && !(ex.InnerException is ThreadAbortException))
                         {
@@ -147,8 +148,8 @@ namespace SDApp.UI.TOOL
 
         private void RunWithInoke(int i)
         {
-            // fun1 runs off the UI thread, so the progress bar is updated through Invoke on the
-            // control's own thread.
+            // CollectPOI runs off the UI thread, so the progress bar is updated through Invoke on
+            // the control's own thread.
             progressBarControl1.Invoke(new SetProgressBarValue(SetProgressValue), i);
         }
         private void SetProgressValue(int value)
@@ -164,7 +165,7 @@ namespace SDApp.UI.TOOL
         private string SetAddress(string polygonStr, string keyWords, int page, string typecode)
         {
             // Placeholders are filled by position: {0} polygon, {1} keywords, {2} page, {3} types,
-            // {4} key. Here offset=50 sets the page size that the paging in fun1 relies on.
+            // {4} key. Here offset=50 sets the page size that the paging in CollectPOI relies on.
             string address = "http://restapi.amap.com/v3/place/polygon?polygon={0}&keywords={1}&output=xml&key={4}&offset=50&page={2}&extensions=base&types={3}";
             address = string.Format(address, polygonStr, keyWords, page, typecode, this.strKey);
             return address;
@@ -296,7 +297,7 @@ namespace SDApp.UI.TOOL
             }
         }
         private Thread thread;
-        private void fun1()
+        private void CollectPOI()
         {
             //Http方式读取xml
             WebClient WebClientobj = new WebClient();

@@ -204,8 +204,8 @@ namespace SDApp.UI.TOOL
                             // Pages hold 20 results and page_num counts from 0. For example, total
                             // 45 gives Ceiling(2.25) = 3 requests, for pages 0, 1 and 2. Page 0 is
                             // requested again here, and the first response is not written.
-                            int rect = (int)Math.Ceiling((double)total / 20);
-                            for (int i = 0; i < rect; i++)
+                            int pageCount = (int)Math.Ceiling((double)total / 20);
+                            for (int i = 0; i < pageCount; i++)
                             {
                                 stream = client.OpenRead(SetAddress(GetPolygonString(ox, curoy, len, i_col), keyWord, i));
                                 myXm = new XmlDocument();
@@ -225,10 +225,10 @@ namespace SDApp.UI.TOOL
                                         worksheet[currentrowExc, 4].SetValue(dt2.Rows[j][2]);
                                         worksheet[currentrowExc, 5].SetValue(dt2.Rows[j][3]);
                                         worksheet[currentrowExc, 6].SetValue(dt2.Rows[j][4]);
-                                        double y = Convert.ToDouble(dt3.Rows[j][1].ToString());
-                                        double x = Convert.ToDouble(dt3.Rows[j][0].ToString());
-                                        worksheet[currentrowExc, 1].SetValue(y);
-                                        worksheet[currentrowExc, 2].SetValue(x);
+                                        double lng = Convert.ToDouble(dt3.Rows[j][1].ToString());
+                                        double lat = Convert.ToDouble(dt3.Rows[j][0].ToString());
+                                        worksheet[currentrowExc, 1].SetValue(lng);
+                                        worksheet[currentrowExc, 2].SetValue(lat);
                                         currentrowExc++;
                                     }
                                 }
@@ -243,10 +243,10 @@ namespace SDApp.UI.TOOL
                                 worksheet[currentrowExc, 4].SetValue(dt2.Rows[j][2]);
                                 worksheet[currentrowExc, 5].SetValue(dt2.Rows[j][3]);
                                 worksheet[currentrowExc, 6].SetValue(dt2.Rows[j][4]);
-                                double y = Convert.ToDouble(dt3.Rows[j][1].ToString());
-                                double x = Convert.ToDouble(dt3.Rows[j][0].ToString());
-                                worksheet[currentrowExc, 1].SetValue(y);
-                                worksheet[currentrowExc, 2].SetValue(x);
+                                double lng = Convert.ToDouble(dt3.Rows[j][1].ToString());
+                                double lat = Convert.ToDouble(dt3.Rows[j][0].ToString());
+                                worksheet[currentrowExc, 1].SetValue(lng);
+                                worksheet[currentrowExc, 2].SetValue(lat);
                                 currentrowExc++;
                             }
                         }

@@ -189,7 +189,7 @@ namespace SDApp.UI.TOOL
 				int rowCount = usedRange.RowCount;
 				// Code format is year, month, day, hour, minute, second, each but the year padded to
 				// two digits. Two adds within the same second get the same code.
-				string text = string.Format("{0}{1:00}{2:00}{3:00}{4:00}{5:00}", new object[6]
+				this.txt_code.EditValue = string.Format("{0}{1:00}{2:00}{3:00}{4:00}{5:00}", new object[6]
 				{
 					DateTime.Now.Year,
 					DateTime.Now.Month,
@@ -198,18 +198,17 @@ namespace SDApp.UI.TOOL
 					DateTime.Now.Minute,
 					DateTime.Now.Second
 				});
-				this.txt_code.EditValue = text;
 				// Each point is typed as "lng,lat"; lnglatValid has refused one without a comma.
-				string text2 = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
-				string text3 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
-				string text4 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];
-				string text5 = this.txt_lnglat02.EditValue.ToString().Split(',')[1];
+				string lng1 = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
+				string lat1 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
+				string lng2 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];
+				string lat2 = this.txt_lnglat02.EditValue.ToString().Split(',')[1];
 				this.worksheet[rowCount, 0].SetValue(this.txt_code.EditValue);
 				this.worksheet[rowCount, 1].SetValue(this.txt_name.EditValue);
-				this.worksheet[rowCount, 2].SetValue(text2);
-				this.worksheet[rowCount, 3].SetValue(text3);
-				this.worksheet[rowCount, 4].SetValue(text4);
-				this.worksheet[rowCount, 5].SetValue(text5);
+				this.worksheet[rowCount, 2].SetValue(lng1);
+				this.worksheet[rowCount, 3].SetValue(lat1);
+				this.worksheet[rowCount, 4].SetValue(lng2);
+				this.worksheet[rowCount, 5].SetValue(lat2);
 				this.worksheet[rowCount, 6].SetValue(this.txt_note.EditValue);
 				this.workbook.SaveDocument(Application.StartupPath + "\\data\\poi_extent.xlsx");
 				this.initialGrid();
@@ -274,16 +273,16 @@ namespace SDApp.UI.TOOL
 			if (this.dxValidationProvider1.Validate() && this.lnglatValid())
 			{
 				this.worksheet.GetUsedRange();
-				string text = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
-				string text2 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
-				string text3 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];
-				string text4 = this.txt_lnglat02.EditValue.ToString().Split(',')[1];
+				string lng1 = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
+				string lat1 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
+				string lng2 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];
+				string lat2 = this.txt_lnglat02.EditValue.ToString().Split(',')[1];
 				// Column 0 is not rewritten, so an area keeps its code when modified.
 				this.worksheet[this.selRowIndex + 1, 1].SetValue(this.txt_name.EditValue);
-				this.worksheet[this.selRowIndex + 1, 2].SetValue(text);
-				this.worksheet[this.selRowIndex + 1, 3].SetValue(text2);
-				this.worksheet[this.selRowIndex + 1, 4].SetValue(text3);
-				this.worksheet[this.selRowIndex + 1, 5].SetValue(text4);
+				this.worksheet[this.selRowIndex + 1, 2].SetValue(lng1);
+				this.worksheet[this.selRowIndex + 1, 3].SetValue(lat1);
+				this.worksheet[this.selRowIndex + 1, 4].SetValue(lng2);
+				this.worksheet[this.selRowIndex + 1, 5].SetValue(lat2);
 				this.worksheet[this.selRowIndex + 1, 6].SetValue(this.txt_note.EditValue);
 				this.workbook.SaveDocument(Application.StartupPath + "\\data\\poi_extent.xlsx");
 				this.initialGrid();

@@ -379,11 +379,11 @@ namespace SDApp.UI.TOOL
                                         // across sheet columns 6 and 7. Because of that split,
                                         // each later field lands one column to the right of its
                                         // own index.
-                                        string d = dt1.Rows[q][6].ToString();
-                                        double d1 = Convert.ToDouble(d.Split(',')[0]);
-                                        double d2 = Convert.ToDouble(d.Split(',')[1]);
-                                        worksheet[curRowIndex, 6].SetValue(d1);
-                                        worksheet[curRowIndex, 7].SetValue(d2);
+                                        string location = dt1.Rows[q][6].ToString();
+                                        double lng = Convert.ToDouble(location.Split(',')[0]);
+                                        double lat = Convert.ToDouble(location.Split(',')[1]);
+                                        worksheet[curRowIndex, 6].SetValue(lng);
+                                        worksheet[curRowIndex, 7].SetValue(lat);
                                         worksheet[curRowIndex, 8].SetValue(dt1.Rows[q][7]);
                                         worksheet[curRowIndex, 9].SetValue(dt1.Rows[q][8]);
                                         worksheet[curRowIndex, 10].SetValue(dt1.Rows[q][9]);
@@ -406,11 +406,11 @@ namespace SDApp.UI.TOOL
                                 worksheet[curRowIndex, 3].SetValue(dt1.Rows[q][3]);
                                 worksheet[curRowIndex, 4].SetValue(dt1.Rows[q][4]);
                                 worksheet[curRowIndex, 5].SetValue(dt1.Rows[q][5]);
-                                string d = dt1.Rows[q][6].ToString();
-                                double d1 = Convert.ToDouble(d.Split(',')[0]);
-                                double d2 = Convert.ToDouble(d.Split(',')[1]);
-                                worksheet[curRowIndex, 6].SetValue(d1);
-                                worksheet[curRowIndex, 7].SetValue(d2);
+                                string location = dt1.Rows[q][6].ToString();
+                                double lng = Convert.ToDouble(location.Split(',')[0]);
+                                double lat = Convert.ToDouble(location.Split(',')[1]);
+                                worksheet[curRowIndex, 6].SetValue(lng);
+                                worksheet[curRowIndex, 7].SetValue(lat);
                                 worksheet[curRowIndex, 8].SetValue(dt1.Rows[q][7]);
                                 worksheet[curRowIndex, 9].SetValue(dt1.Rows[q][8]);
                                 worksheet[curRowIndex, 10].SetValue(dt1.Rows[q][9]);

@@ -51,7 +51,6 @@ namespace SDApp.UI.TOOL
         /// <param name="e"></param>
         private void btn_filePathBrowser_Click(object sender, EventArgs e)
         {
-            string savePath;
             System.Windows.Forms.SaveFileDialog fileDialog = new System.Windows.Forms.SaveFileDialog();
             fileDialog.Filter = "excel2003文件|*.xls|excel文件|*.xlsx";
             fileDialog.RestoreDirectory = true;
@@ -59,9 +58,9 @@ namespace SDApp.UI.TOOL
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 //获取文件路径
-                docPath = savePath = fileDialog.FileName;
+                docPath = fileDialog.FileName;
                 //加载文件。
-                param01_excelPath.EditValue = savePath;
+                param01_excelPath.EditValue = docPath;
                 // Creates and saves an empty workbook first, so the file exists at the chosen path
                 // before it is loaded. The sheets assigned here must exist before OK is pressed,
                 // since btn_ok_Click writes headers into both.
@@ -84,8 +83,7 @@ namespace SDApp.UI.TOOL
         /// </summary>
         private void btn_ok_Click(object sender, EventArgs e)
         {
-            bool validationResult = dxValidationProvider1.Validate();
-            if (validationResult)
+            if (dxValidationProvider1.Validate())
             {
                 try
                 {
@@ -295,9 +293,7 @@ namespace SDApp.UI.TOOL
         /// <returns></returns>
         private int GetGridColCount(double x, double len)
         {
-            int col;
-            col = (int)Math.Ceiling(Math.Round(Math.Abs(x) / len, 6));
-            return Math.Abs(col);
+            return Math.Abs((int)Math.Ceiling(Math.Round(Math.Abs(x) / len, 6)));
         }
 
         /// <summary>
@@ -308,9 +304,7 @@ namespace SDApp.UI.TOOL
         /// <returns></returns>
         private int GetGridRowCount(double y, double len)
         {
-            int row;
-            row = (int)Math.Ceiling(Math.Round(Math.Abs(y) / len, 6));
-            return Math.Abs(row);
+            return Math.Abs((int)Math.Ceiling(Math.Round(Math.Abs(y) / len, 6)));
         }
 
         /// <summary>
@@ -346,10 +340,7 @@ namespace SDApp.UI.TOOL
         /// <returns></returns>
         private string SetAddress(string polygonStr, string keyWords, int page)
         {
-            string url;
-            url = "http://api.map.baidu.com/place/v2/search?query={1}&page_size=20&page_num={2}&scope=1&bounds={0}&output=xml&ak={3}";
-            url = string.Format(url, polygonStr, keyWords, page, strKey);
-            return url;
+            return string.Format("http://api.map.baidu.com/place/v2/search?query={1}&page_size=20&page_num={2}&scope=1&bounds={0}&output=xml&ak={3}", polygonStr, keyWords, page, strKey);
         }
 
         /// <summary>
@@ -362,15 +353,13 @@ namespace SDApp.UI.TOOL
         /// <returns></returns>
         private string GetPolygonString(double ox, double oy, double len, int i )
         {
-            string polygonStr = "";
             double minX = from_pointX(ox, len, i);
             double minY = from_pointY(oy, len, i);
             double maxX = to_pointX(ox, len, i);
             double maxY = to_pointY(oy, len, i);
             // The bounds string orders latitude before longitude: min lat, min lng, max lat, max
             // lng.
-            polygonStr = string.Format("{0},{1},{2},{3}", minY, minX, maxY, maxX);
-            return polygonStr;
+            return string.Format("{0},{1},{2},{3}", minY, minX, maxY, maxX);
         }
 
         /// <summary>
@@ -418,9 +407,7 @@ namespace SDApp.UI.TOOL
 
         private double from_pointX(double ox, double len, int i)
         {
-            double x;
-            x = ox + (i - 1) * len;
-            return x;
+            return ox + (i - 1) * len;
         }
         /// <summary>
         /// The lower Y ignores the column index, because every cell in a row shares the same lower
@@ -428,16 +415,12 @@ namespace SDApp.UI.TOOL
         /// </summary>
         private double from_pointY(double oy, double len, int i)
         {
-            double y;
-            y = oy;
-            return y;
+            return oy;
         }
 
         private double to_pointX(double ox, double len, int i)
         {
-            double x;
-            x = ox + (i) * len;
-            return x;
+            return ox + (i) * len;
         }
 
         /// <summary>
@@ -445,10 +428,7 @@ namespace SDApp.UI.TOOL
         /// </summary>
         private double to_pointY(double oy, double len, int i)
         {
-            double y;
-            y = oy + len;
-           
-            return y;
+            return oy + len;
         }
 
         /// <summary>
@@ -469,9 +449,8 @@ namespace SDApp.UI.TOOL
                 xmlDS.ReadXml(reader);
                 return xmlDS;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string exp = ex.Message;
                 return null;
             }
             finally
@@ -488,8 +467,7 @@ namespace SDApp.UI.TOOL
         private void param02_poiTypeCode_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             BaiduPOITpeForm baiduTypForm = new BaiduPOITpeForm(this);
-          DialogResult result= baiduTypForm.ShowDialog();
-          if(result == DialogResult.OK )
+          if(baiduTypForm.ShowDialog() == DialogResult.OK )
           {
               this.param02_poiTypeCode.Text = poiTypeCode;
           }

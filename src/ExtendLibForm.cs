@@ -272,7 +272,6 @@ namespace SDApp.UI.TOOL
 		{
 			if (this.dxValidationProvider1.Validate() && this.lnglatValid())
 			{
-				this.worksheet.GetUsedRange();
 				string lng1 = this.txt_lnglat01.EditValue.ToString().Split(',')[0];
 				string lat1 = this.txt_lnglat01.EditValue.ToString().Split(',')[1];
 				string lng2 = this.txt_lnglat02.EditValue.ToString().Split(',')[0];

@@ -45,16 +45,14 @@ namespace SDApp.UI.TOOL
         // 选择excel表格输出路径
         private void btn_filePathBrowser_Click(object sender, EventArgs e)
         {
-            string path;
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "excel2003文件|*.xls|excel文件|*.xlsx";
             sfd.RestoreDirectory = true;
             sfd.FilterIndex = 2;
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                path = sfd.FileName;
-                docPath = path;
-                param01_excelPath.EditValue = path;
+                docPath = sfd.FileName;
+                param01_excelPath.EditValue = docPath;
                 //创建excel表格
                 workbook = new Workbook();
                 workbook.CreateNewDocument();
@@ -74,8 +72,7 @@ namespace SDApp.UI.TOOL
                 XtraMessageBox.Show("请选择POI关键词， 不要手动填写");
                 return;
             }
-            bool flag = dxValidationProvider1.Validate();
-            if (flag)
+            if (dxValidationProvider1.Validate())
             {
                 try
                 {
@@ -166,56 +163,46 @@ namespace SDApp.UI.TOOL
         {
             // Placeholders are filled by position: {0} polygon, {1} keywords, {2} page, {3} types,
             // {4} key. Here offset=50 sets the page size that the paging in CollectPOI relies on.
-            string address = "http://restapi.amap.com/v3/place/polygon?polygon={0}&keywords={1}&output=xml&key={4}&offset=50&page={2}&extensions=base&types={3}";
-            address = string.Format(address, polygonStr, keyWords, page, typecode, this.strKey);
-            return address;
+            return string.Format("http://restapi.amap.com/v3/place/polygon?polygon={0}&keywords={1}&output=xml&key={4}&offset=50&page={2}&extensions=base&types={3}", polygonStr, keyWords, page, typecode, this.strKey);
         }
         // 设置当前网格左下角经度
         private double from_pointX(double ox, double len, int i)
         {
-            double ele = ox + (i - 1) * len;
-            return ele;
+            return ox + (i - 1) * len;
         }
         // 设置当前网格左下角纬度
         private double from_pointY(double oy, double len, int i)
         {
             // The first latitude is the cell's upper edge as passed in. It does not depend on i.
-            double ele = oy;
-            return ele;
+            return oy;
         }
         // 设置当前网格右下角经度
         private double to_pointX(double ox, double len, int i)
         {
-            double ele = ox + i * len;
-            return ele;
+            return ox + i * len;
         }
         // 设置当前网格右下角纬度
         private double to_pointY(double oy, double len, int i)
         {
             // The second latitude is one cell height below oy.
-            double ele = oy - len;
-            return ele;
+            return oy - len;
         }
         private int GetGridColCount(double x, double len)
         {
-            int col = (int)Math.Ceiling(Math.Round(x / len, 6));
-            return col;
+            return (int)Math.Ceiling(Math.Round(x / len, 6));
         }
         private int GetGridRowCount(double y, double len)
         {
-            int row = (int)Math.Ceiling(Math.Round(y / len, 6));
-            return row;
+            return (int)Math.Ceiling(Math.Round(y / len, 6));
         }
         // 获取当前网格的左下角与右上角坐标，即polygon参数
         private string GetPolygonString(double ox, double oy, double len, int i)
         {
-            string ele = "";
             double lx = this.from_pointX(ox, len, i);
             double ly = this.from_pointY(oy, len, i);
             double rx = this.to_pointX(ox, len, i);
             double ry = this.to_pointY(oy, len, i);
-            ele = string.Format("{0},{1};{2},{3}", lx, ly, rx, ry);
-            return ele;
+            return string.Format("{0},{1};{2},{3}", lx, ly, rx, ry);
         }
         // 网格坐标写入excel表格
         // ox:网格起始点位x坐标， oy:网格起始点y坐标， len：网格大小， i：第i列
@@ -455,9 +442,8 @@ namespace SDApp.UI.TOOL
                 xmlDS.ReadXml(reader);
                 return xmlDS;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string str = ex.Message;
                 return null;
             }
             finally
@@ -472,8 +458,7 @@ namespace SDApp.UI.TOOL
             // The type dialog writes poiTypeCode and poiKeyword back into this form's public
             // fields, which are copied into the editors only when it returns OK.
             GaodePOITypeForm gaodeForm = new GaodePOITypeForm(this);
-            DialogResult dialogResult = gaodeForm.ShowDialog();
-            if (dialogResult == DialogResult.OK)
+            if (gaodeForm.ShowDialog() == DialogResult.OK)
             {
                 param02_poiTypeCode.Text = this.poiTypeCode;
                 param02_poiType.EditValue = this.poiKeyword;

@@ -170,8 +170,7 @@ namespace SDApp.UI.TOOL
 
             for (int i_row = 1; i_row <= row; i_row++)
             {
-                // Each row's lower edge is offset from the lower latitude by a fixed 0.01, not by len.
-                double curoy = Math.Min(oy, rightY) + (i_row - 1) * 0.01;
+                double curoy = Math.Min(oy, rightY) + (i_row - 1) * len;
                 for (int i_col = 1; i_col <= col; i_col++)
                 {
                     // The first request fetches page 0 only to learn the total. When total is 20

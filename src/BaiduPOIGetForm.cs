@@ -110,22 +110,7 @@ namespace SDApp.UI.TOOL
                     int rowCount = GetGridRowCount(leftY - rightY, len);
                     int colCount = GetGridColCount(rightX - leftX, len);
                     progressBarControl1.Properties.Maximum = rowCount * colCount;
-                    thread = new Thread(() =>
-                    {
-                        try
-                        {
-                            CollectPOI();
-                        }
-                        catch (Exception ex) when (ex is XmlException || ex is WebException && !(ex.InnerException is ThreadAbortException))
-                        {
-                            // A request that fails, or a reply that is not XML, ends the run: the rows
-                            // gathered so far are saved and the user is told. Under Mono the abort of
-                            // 取消 arrives as a WebException around a ThreadAbortException: no failure.
-                            workbook.SaveDocument(docPath);
-                            XtraMessageBox.Show("请求失败：" + ex.Message);
-                        }
-                    });
-                    thread.Start();
+                    thread = CollectionRun.Start(CollectPOI, () => workbook.SaveDocument(docPath));
                 }
                 catch(Exception)
                 {

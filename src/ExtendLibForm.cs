@@ -245,9 +245,9 @@ namespace SDApp.UI.TOOL
 
 		private void gridView1_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
-			if (this.isEditing && this.gridView1.GetFocusedDataRow() != null)
+			DataRow focusedDataRow = this.gridView1.GetFocusedDataRow();
+			if (this.isEditing && focusedDataRow != null)
 			{
-				DataRow focusedDataRow = this.gridView1.GetFocusedDataRow();
 				// Points are joined back as "lng,lat" to match the format that add and modify
 				// split.
 				this.txt_code.EditValue = focusedDataRow[0];
